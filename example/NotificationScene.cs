@@ -68,7 +68,8 @@ namespace ElleLia.VF.Notification.Example
 
         public void Wait(float p_seconds)
         {
-            for (var frame = 0; frame < Math.Round(p_seconds / FrameTime); frame++)
+            var frames = Math.Round(p_seconds / FrameTime);
+            for (var frame = 0; frame < frames; frame++)
             {
                 Time.deltaTime = FrameTime;
                 DOTween.ManualUpdate(FrameTime, FrameTime);

@@ -15,7 +15,6 @@ while ((line = Console.ReadLine()) != null)
     var words = line.Split(' ', 2);
     var argument = words.Length > 1 ? words[1] : string.Empty;
     var texts = argument.Split('|');
-    var tableAndKey = argument.Split(' ', 2);
     try
     {
         switch (words[0])
@@ -34,6 +33,7 @@ while ((line = Console.ReadLine()) != null)
                 scene.Manager.Print(new WarningNotification(argument));
                 break;
             case "localized":
+                var tableAndKey = argument.Split(' ', 2);
                 var keys = tableAndKey[1].Split('|');
                 scene.Manager.Print(keys.Length > 1
                     ? new LocalizedNotification(keys[0], keys[1], tableAndKey[0])
