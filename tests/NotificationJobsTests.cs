@@ -90,6 +90,12 @@ namespace ElleLia.VF.Notification.Tests
             Assert.Equal(new[] { "C | alpha 1", "D | alpha 1", "E | alpha 1" }, _scene.Describe());
             _scene.Wait(0.6f);
             Assert.Equal(new[] { "D | alpha 1", "E | alpha 1" }, _scene.Describe());
+            // An expired chunk fades out once and refills up to the count when it expired, however
+            // many are printed during its fade.
+            _scene.Wait(1.1f);
+            Print(new DefaultNotification("F"), new DefaultNotification("G"), new DefaultNotification("H"));
+            _scene.Wait(0.5f);
+            Assert.Equal(new[] { "F | alpha 1", "G | alpha 1" }, _scene.Describe());
         }
 
         [Fact]

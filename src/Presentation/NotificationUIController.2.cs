@@ -45,7 +45,11 @@ namespace ElleLia.VF.Notification.Presentation
 			{
 				chunk.Timer -= deltaTime;
 				if (chunk.Timer <= 0f)
+				{
+					// Leaves the list now so that its fade starts once.
+					_chunks.Remove(chunk);
 					FadeInBeforeRemovingChunk(chunk, elementsCount);
+				}
 			}
 		}
 
