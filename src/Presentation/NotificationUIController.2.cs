@@ -153,7 +153,6 @@ namespace ElleLia.VF.Notification.Presentation
 				_list.DestroyRuntimeElement(element);
 			}
 
-			_chunks.Remove(p_chunk);
 			if (_queue.Count <= 0) return;
 			// Refills up to the element count taken when the timer ran out. For example, with 5
 			// shown and a chunk of 2 removed, 3 remain and up to 2 are dequeued.
