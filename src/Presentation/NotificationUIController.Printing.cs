@@ -48,7 +48,7 @@ namespace ElleLia.VF.Notification.Presentation
 				{
 					// Leaves the list now so that its fade starts once.
 					_chunks.Remove(chunk);
-					FadeInBeforeRemovingChunk(chunk, elementsCount);
+					FadeOutBeforeRemovingChunk(chunk, elementsCount);
 				}
 			}
 		}
@@ -131,7 +131,7 @@ namespace ElleLia.VF.Notification.Presentation
 			p_notificationItem.CanvasGroup.DOFade(1f, 0.3f);
 		}
 
-		private void FadeInBeforeRemovingChunk(Chunk p_chunk, int p_elementsCount)
+		private void FadeOutBeforeRemovingChunk(Chunk p_chunk, int p_elementsCount)
 		{
 			var sequence = DOTween.Sequence();
 			foreach (var element in p_chunk.Elements)
